@@ -102,9 +102,6 @@ namespace ElmeRen
 						case "Return":
 						case "Repeat":
 						case "Unpush":
-						// GetParameterString writes "End_program" with an underscore, which this
-						// case does not match; such text falls through to the unknown-parameter
-						// error.
 						case "End program":
 							this.macroType= paramName;
 							break;

@@ -166,8 +166,6 @@ namespace ElmeRen
 
                switch (parm)
                {
-                  // GetParameterString writes the type with underscores, for example
-                  // "Actual_position", so those names fall through to the default case.
                   case "Time":
                   case "Target reached":
                   case "Trajectory generator ready":
