@@ -30,10 +30,12 @@ namespace ElmeRen
 		             lblUnits9, lblUnits10, lblUnits11, lblUnits12, lblUnits13, lblUnits14, lblUnits15, lblUnits16;
 		public TextBox txtComment;
 
-		// The step types, the program listing ("source output window") and the add button
+		// The step types, the program listing ("source output window"), the add button and the
+		// error a listed step gave when it was loaded
 		public ListBox lstSequences;
 		public TextBox txtSource;
 		public Button btnAdd;
+		public Label lblError;
 
 		private List<Control> parameterControls= new List<Control>();
 		private Sequences sequences= new Sequences();
@@ -64,12 +66,12 @@ namespace ElmeRen
 			lblSequences.Text= "Step type";
 			lblSequences.SetBounds(10, 10, 170, 20);
 			lstSequences= new ListBox();
-			lstSequences.SetBounds(10, 34, 170, 260);
+			lstSequences.SetBounds(10, 34, 170, 240);
 			lstSequences.SelectedIndexChanged += new EventHandler(lstSequences_SelectedIndexChanged);
 
 			btnAdd= new Button();
 			btnAdd.Text= "Add";
-			btnAdd.SetBounds(10, 300, 170, 28);
+			btnAdd.SetBounds(10, 280, 170, 28);
 			btnAdd.Click += new EventHandler(btnAdd_Click);
 
 			Label lblComment= new Label();
@@ -78,16 +80,19 @@ namespace ElmeRen
 			txtComment= new TextBox();
 			txtComment.SetBounds(INPUT_LEFT, ROW_TOP + 9 * ROW_HEIGHT, 520, 22);
 			txtComment.TextChanged += new EventHandler(Input_Changed);
+			lblError= new Label();
+			lblError.ForeColor= Color.Red;
+			lblError.SetBounds(NAME_LEFT, ROW_TOP + 10 * ROW_HEIGHT, 690, 20);
 
 			txtSource= new TextBox();
 			txtSource.Multiline= true;
 			txtSource.WordWrap= false;
 			txtSource.ScrollBars= ScrollBars.Both;
 			txtSource.Font= new Font(FontFamily.GenericMonospace, 9);
-			txtSource.SetBounds(10, ROW_TOP + 10 * ROW_HEIGHT + 10, 880, 640 - (ROW_TOP + 10 * ROW_HEIGHT + 20));
+			txtSource.SetBounds(10, ROW_TOP + 11 * ROW_HEIGHT, 880, 630 - (ROW_TOP + 11 * ROW_HEIGHT));
 			txtSource.Click += new EventHandler(txtSource_Click);
 
-			this.Controls.AddRange(new Control[] { lblSequences, lstSequences, btnAdd, lblComment, txtComment, txtSource });
+			this.Controls.AddRange(new Control[] { lblSequences, lstSequences, btnAdd, lblComment, txtComment, lblError, txtSource });
 			this.Controls.AddRange(parameterControls.ToArray());
 
 			sequences.Initialize();
@@ -181,6 +186,7 @@ namespace ElmeRen
 				current.strComment= comment;
 				current.SetParameters(parameters);
 				current.ShowParametersInGui();
+				lblError.Text= current.strError;
 			}
 			finally
 			{
@@ -309,10 +315,6 @@ namespace ElmeRen
 			}
 			txtSource.Select(start, Math.Min(end, text.Length) - start);
 			LoadSequence(sequence, parameters, comment);
-			if (current.strError != "")
-			{
-				MessageBox.Show(current.strError);
-			}
 		}
 	}
 }

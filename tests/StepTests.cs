@@ -232,6 +232,13 @@ namespace ElmeRen.Tests
 				Assert.Equal(type == "If" ? "press check" : "", form.txtComment.Text);
 			}
 
+			// A parameter name edited by hand is told to the user
+			form.txtSource.Text = listing.Replace("Vel=300", "Velo=300");
+			ClickLine(System.Array.FindIndex(lines, l => l.Contains("Vel=300")));
+			Assert.Equal("Unknown parameter \"Velo\".", form.lblError.Text);
+			Choose("Motor");
+			Assert.Equal("", form.lblError.Text);
+
 			// A line with no step above it changes nothing
 			form.txtSource.Text = "free text\n" + listing;
 			Choose("Motor");
