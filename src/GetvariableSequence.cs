@@ -131,8 +131,8 @@ namespace ElmeRen
 		private void CreateCode()
 		{
 			String sourceStr= Globals.utils.GetSourceString(this.mnemonic, this.GetParameterString(), this.strComment);
-			int sourceIndex= (int)Globals.utils.ConvertStringToInt64(this.source);
-			int variableIndex= (int)Globals.utils.ConvertStringToInt64(this.variable);
+			int sourceIndex= this.UserObjectselectorSource.GetIndex(this.source);
+			int variableIndex= this.UserObjectselectorVariable.GetIndex(this.variable);
 
 			this.instructions.Clear();
 			// Objects of 16 bits or less are read with the 16-bit copy, the others with the 32-bit one

@@ -304,9 +304,10 @@ namespace ElmeRen
 			string[] parts= step.Split(new char[] { ' ' }, 3);
 			string parameters= parts.Length > 1 ? parts[1] : "";
 			string comment= parts.Length > 2 ? parts[2] : "";
-			if (comment.IndexOf(" //") >= 0)
+			int commentEnd= comment.IndexOf(" //");
+			if (commentEnd >= 0)
 			{
-				comment= comment.Substring(0, comment.IndexOf(" //"));
+				comment= comment.Substring(0, commentEnd);
 			}
 			Sequence sequence= sequences.sequencelist.Find(s => s.mnemonic == parts[0]);
 			if (sequence == null)

@@ -127,14 +127,15 @@ namespace ElmeRen
 		private void CreateCode()
 		{
 			String sourceStr= Globals.utils.GetSourceString(this.mnemonic, this.GetParameterString(), this.strComment);
-			int bit= 1 << Array.IndexOf(this.outputs, this.output);
+			int output= Array.IndexOf(this.outputs, this.output);
 
 			this.instructions.Clear();
 			// An unknown output leaves the list empty
-			if (Array.IndexOf(this.outputs, this.output) < 0)
+			if (output < 0)
 			{
 				return;
 			}
+			int bit= 1 << output;
 			this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_FROM_ACCUM, DIGITAL_OUTPUTS, sourceStr + "Get digital outputs in ACCUM"));
 			if (this.state == STR_ON)
 			{

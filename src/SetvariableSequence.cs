@@ -138,7 +138,7 @@ namespace ElmeRen
 		private void CreateCode()
 		{
 			String sourceStr= Globals.utils.GetSourceString(this.mnemonic, this.GetParameterString(), this.strComment);
-			int variableIndex= (int)Globals.utils.ConvertStringToInt64(this.variable);
+			int variableIndex= this.UserObjectselectorVariable.GetIndex(this.variable);
 
 			this.instructions.Clear();
 			// Nothing is written while no variable is selected
