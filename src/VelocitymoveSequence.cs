@@ -210,6 +210,7 @@ namespace ElmeRen
          // The velocity-mode macro is emitted before the target is applied, so the mode is set
          // before the velocity takes effect.
          CreateCodeForSystemMacro(Bios.callnumber.VELOCITY_MOVE, comm+"Set profile velocity mode first. ");
+         comm = "";
 
          if (targetvelocityDefined)
          {

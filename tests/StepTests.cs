@@ -110,7 +110,7 @@ namespace ElmeRen.Tests
 		}
 
 		[Fact]
-		public void VelocityMoveWithoutTargetRewritesThePresentOne()
+		public void VelocityMoveRewritesThePresentTargetOrAppliesTheGivenOne()
 		{
 			Choose("Velocity move");
 			form.txtParm2.Text = "2000";
@@ -124,6 +124,25 @@ namespace ElmeRen.Tests
 				"0x152C0140000060FF",
 			}, Payloads());
 			Assert.Contains("// Sequence VelocityMove Target=,Acc=2000  // ", Lines()[0]);
+
+			// A target and no acceleration: the step's text stands on its first line only, so a
+			// click on either line loads the whole step and Add leaves the listing as it was
+			form.txtSource.Text = "";
+			Choose("Motor");
+			Choose("Velocity move");
+			form.txtParm1.Text = "1500";
+			form.txtComment.Text = "cruise";
+			Assert.Equal(new[] {
+				"0 W 0x032C05 0x012C044000000042 // Sequence VelocityMove Target=1500,Acc= cruise // Set profile velocity mode first. ",
+				"0 W 0x032C05 0x0060FF40000005DC // Apply velocity",
+			}, Add());
+			string listing = form.txtSource.Text;
+			for (int line = 0; line < 2; line++)
+			{
+				ClickLine(line);
+				form.btnAdd.PerformClick();
+				Assert.Equal(listing, form.txtSource.Text);
+			}
 		}
 
 		[Fact]
