@@ -69,16 +69,17 @@ namespace ElmeRen
 				else
 				{
 					returnstring += "0";
+					int value= m_value;
 					switch (size)
 					{
-						// Masking to the object size clears sign-extension bits, e.g. -1 with size
-						// 2 is written as 0000FFFF.
-						case 1: m_value &= 0xFF;
+						// Masking a copy to the object size clears sign-extension bits, e.g. -1 with
+						// size 2 is written as 0000FFFF, and the stored value stays as it was.
+						case 1: value &= 0xFF;
 							break;
-						case 2: m_value &= 0xFFFF;
+						case 2: value &= 0xFFFF;
 							break;
 					}
-					returnstring += m_value.ToString("X8");
+					returnstring += value.ToString("X8");
 				}
 				if (m_comment != "")
 				{
@@ -97,9 +98,8 @@ namespace ElmeRen
 
 		public String GetTextString()
 		{
-			// The comment is appended here as well as inside GetMacroCommandString, so a commented
-			// valid instruction carries it twice.
-			return this.GetMacroCommandString() + (m_comment == ""? "" : "\t//" + m_comment);
+			// GetMacroCommandString already carries the comment of a valid instruction.
+			return this.GetMacroCommandString();
 		}
 	}
 }

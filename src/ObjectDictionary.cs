@@ -360,7 +360,7 @@ namespace ElmeRen
                                                   new CanopenObject(0x1017, 0x00, DataType.UINT16, "", "Producer Heartbeat Time", AccessType.RW, 0),
                                                   new CanopenObject(0x1200, 0x00, DataType.UINT8, "SSDO", "Number of entries", AccessType.CONST, 2),
                                                   new CanopenObject(0x1200, 0x01, DataType.UINT32, "SSDO", "COB-ID Client->Server", AccessType.RO, 0x620+0),
-                                                  new CanopenObject(0x1200, 0x02, DataType.UINT32, "SSDO", "COB-ID Server->Client", AccessType.RO, 0x580+0),
+                                                  new CanopenObject(0x1200, 0x02, DataType.UINT32, "SSDO", "COB-ID Server->Client", AccessType.RO, 0x5A0+0),
                                                   new CanopenObject(0x1400, 0x00, DataType.UINT8, "RPDO 1", "largest subindex supported", AccessType.CONST, 3),
                                                   new CanopenObject(0x1400, 0x01, DataType.UINT32, "RPDO 1", "COB-Id used", AccessType.RW, 0x80000220),
                                                   new CanopenObject(0x1400, 0x02, DataType.UINT8, "RPDO 1", "transmission type", AccessType.RW, 255),
@@ -370,7 +370,7 @@ namespace ElmeRen
                                                   new CanopenObject(0x1401, 0x02, DataType.UINT8, "RPDO 2", "transmission type", AccessType.RW, 255),
                                                   new CanopenObject(0x1401, 0x03, DataType.UINT16, "RPDO 2", "Inhibit Time", AccessType.RW, 0),
                                                   new CanopenObject(0x1402, 0x00, DataType.UINT8, "RPDO 3", "largest subindex supported", AccessType.CONST, 3),
-                                                  new CanopenObject(0x1402, 0x01, DataType.UINT32, "RPDO 3", "COB-ID used", AccessType.RW, 0x08000420),
+                                                  new CanopenObject(0x1402, 0x01, DataType.UINT32, "RPDO 3", "COB-ID used", AccessType.RW, 0x80000420),
                                                   new CanopenObject(0x1402, 0x02, DataType.UINT8, "RPDO 3", "transmission type", AccessType.RW, 255),
                                                   new CanopenObject(0x1402, 0x03, DataType.UINT16, "RPDO 3", "Inhibit Time", AccessType.RW, 0),
                                                   new CanopenObject(0x1403, 0x00, DataType.UINT8, "RPDO 4", "largest subindex supported", AccessType.CONST, 3),
@@ -609,8 +609,8 @@ namespace ElmeRen
             return false;
         }
         /// <summary>
-        /// WO and CONST rows report no read access here, and every other access type reports true.
-        /// A pair with no row reports false.
+        /// WO rows report no read access here, and every other access type, CONST included,
+        /// reports true. A pair with no row reports false.
         /// </summary>
         public bool ObjectHasReadAccess(int index, int subindex)
         {
@@ -621,7 +621,6 @@ namespace ElmeRen
                     switch (dictionary[c].accesstype)
                     {
                         case AccessType.WO:
-                        case AccessType.CONST:
                             {
                                 return false;
                             }

@@ -21,7 +21,7 @@ namespace ElmeRen
 		private const string STR_PREFIX_VELOCITY= "Vel";
 		private const string STR_PREFIX_ACCELERATION= "Acc";
 		private string parms;			// Raw parameter string
-		private string mode;
+		private string mode= STR_ABSOLUTE;
 		private string setpointMode;
 		private int targetposition;
 		private bool targetpositionDefined;
@@ -63,12 +63,11 @@ namespace ElmeRen
 			                                            Globals.mainform.ComboBox1,
 			                                            Globals.mainform.lblUnits1,
 			                                            "");
-			// Range spans Int32.MinValue to UInt32.MaxValue, but the value is later cast to int,
-			// so inputs above Int32.MaxValue wrap negative.
+			// Range is that of the INT32 target, so the value fits the int it is cast to.
 			this.UserTextboxTargetposition= new UserTextbox(Globals.mainform.lblName2,
 														STR_TARGET,
 			                                            Globals.mainform.txtParm1,
-			                                            0, Int32.MinValue, UInt32.MaxValue,
+			                                            0, Int32.MinValue, Int32.MaxValue,
 			                                            Globals.mainform.lblUnits2,
 			                                            "Counts",
 			                                            false);
@@ -134,7 +133,7 @@ namespace ElmeRen
 			else
 			{
 				// Mode is not reset on this path, so a string without Absolute or Relative keeps
-				// the earlier mode.
+				// the earlier mode, Absolute on first use.
 				this.setpointMode= STR_ADD_TO_QUE;
 				// Go through all passed parameters...
 				for (paramno= 0; paramno < Globals.utils.GetNumParameters(this.parms); paramno++)

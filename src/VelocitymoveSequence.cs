@@ -36,14 +36,13 @@ namespace ElmeRen
 
       public override void Init()
       {
-         // The target allows Int32.MinValue up to UInt32.MaxValue, but the value is later cast to
-         // int, so entries above Int32.MaxValue wrap to negative numbers.
+         // The target allows the INT32 range of the object, so the value fits the int it is cast to.
          UserTextboxTargetvelocity = new UserTextbox(  Globals.mainform.lblName1,
                                                        STR_TARGET,
                                                        Globals.mainform.txtParm1,
                                                        (Int64)0,
                                                        (Int64)Int32.MinValue,
-                                                       (Int64)UInt32.MaxValue,
+                                                       (Int64)Int32.MaxValue,
                                                        Globals.mainform.lblUnits1,
                                                        "Counts/sec", false);
 

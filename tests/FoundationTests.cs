@@ -68,7 +68,7 @@ namespace ElmeRen.Tests
 			Assert.False(dictionary.ObjectHasWriteAccess(0x1234, 0));		// missing
 			Assert.True(dictionary.ObjectHasReadAccess(24641, 0));
 			Assert.False(dictionary.ObjectHasReadAccess(11265, 21));
-			Assert.False(dictionary.ObjectHasReadAccess(11265, 0));
+			Assert.True(dictionary.ObjectHasReadAccess(11265, 0));		// CONST
 
 			Assert.Equal(1, dictionary.ObjectSize(24728, 0));
 			Assert.Equal(2, dictionary.ObjectSize(24641, 0));

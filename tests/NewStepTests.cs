@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ElmeRen.Tests
@@ -104,6 +107,20 @@ namespace ElmeRen.Tests
 			Add();
 			Assert.Equal(new[] { "0x162C014000006064", "0x152C014000052C00" }, Payloads());
 			Assert.Contains("// Sequence GetVariable Var=0x052C00,Source=0x006064  // Get value in ACCUM", Lines()[0]);
+
+			// The source list offers constant entries too, such as the device name
+			var listed = new List<string>();
+			var timer = new Timer { Interval = 10 };
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				Form dialog = Application.OpenForms.Cast<Form>().Last();
+				listed.AddRange(dialog.Controls.OfType<ListBox>().Single().Items.Cast<string>());
+				dialog.Close();
+			};
+			timer.Start();
+			form.btnSelect2.PerformClick();
+			Assert.Contains("0x001008  Device name", listed);
 		}
 
 		[Fact]

@@ -86,6 +86,15 @@ namespace ElmeRen.Tests
 		[Fact]
 		public void PositionMoveChoosesTheMacroByModeAndSetpointMode()
 		{
+			// A listed step that names no mode loads as Absolute, even as the type's first use
+			form.txtSource.Text = "0 W 0x032C05 0x0 // Sequence PositionMove Target=500,Change_immediate  // \n";
+			ClickLine(0);
+			Assert.Equal(new[] {
+				"0 W 0x032C05 0x00607A40000001F4 // Sequence PositionMove Absolute,Target=500,Vel=,Acc=,Change_immediate  // ",
+				"0 W 0x032C05 0x012C04400000003F",
+			}, Add());
+			form.txtSource.Text = "";
+
 			Choose("Position move");
 			form.txtParm1.Text = "1000";
 
