@@ -66,24 +66,24 @@ namespace ElmeRen
       Globals.utils.FillComboBox(Globals.mainform.ComboBox7, this.ifActions);
       Globals.utils.FillComboBox(Globals.mainform.ComboBox5, this.comparisons2);
       Globals.utils.FillComboBox(Globals.mainform.ComboBox6, this.arguments);
-      this.UserComboboxIftype = new UserCombobox((Control) Globals.mainform.lblName1, "Condition", Globals.mainform.ComboBox1, (Label) Globals.mainform.lblUnits1, "");
-      this.UserComboboxcomparisons1 = new UserCombobox((Control) Globals.mainform.lblName2, "", Globals.mainform.ComboBox2, (Label) Globals.mainform.lblUnits2, "");
-      this.UserComboboxActivestates = new UserCombobox((Control) Globals.mainform.lblName3, "", Globals.mainform.ComboBox3, (Label) Globals.mainform.lblUnits3, "");
-      this.UserComboboxThenactions = new UserCombobox((Control) Globals.mainform.lblName4, "Then", Globals.mainform.ComboBox4, (Label) Globals.mainform.lblUnits4, "");
-      this.UserComboboxElseactions = new UserCombobox((Control) Globals.mainform.lblName15, "Else", Globals.mainform.ComboBox7, (Label) Globals.mainform.lblUnits15, "");
-      this.UserComboboxcomparisons2 = new UserCombobox((Control) Globals.mainform.lblName10, "", Globals.mainform.ComboBox5, (Label) Globals.mainform.lblUnits10, "");
-      this.UserComboboxArguments = new UserCombobox((Control) Globals.mainform.lblName11, "", Globals.mainform.ComboBox6, (Label) Globals.mainform.lblUnits11, "");
+      this.UserComboboxIftype = new UserCombobox(Globals.mainform.lblName1, "Condition", Globals.mainform.ComboBox1, Globals.mainform.lblUnits1, "");
+      this.UserComboboxcomparisons1 = new UserCombobox(Globals.mainform.lblName2, "", Globals.mainform.ComboBox2, Globals.mainform.lblUnits2, "");
+      this.UserComboboxActivestates = new UserCombobox(Globals.mainform.lblName3, "", Globals.mainform.ComboBox3, Globals.mainform.lblUnits3, "");
+      this.UserComboboxThenactions = new UserCombobox(Globals.mainform.lblName4, "Then", Globals.mainform.ComboBox4, Globals.mainform.lblUnits4, "");
+      this.UserComboboxElseactions = new UserCombobox(Globals.mainform.lblName15, "Else", Globals.mainform.ComboBox7, Globals.mainform.lblUnits15, "");
+      this.UserComboboxcomparisons2 = new UserCombobox(Globals.mainform.lblName10, "", Globals.mainform.ComboBox5, Globals.mainform.lblUnits10, "");
+      this.UserComboboxArguments = new UserCombobox(Globals.mainform.lblName11, "", Globals.mainform.ComboBox6, Globals.mainform.lblUnits11, "");
       // Position, velocity, force and the constant accept the full int range. Analog thresholds
       // are limited to 0 to 1023, and macro numbers to 0 to 59.
-      this.UserTextboxPositionthreshold = new UserTextbox((Control) Globals.mainform.lblName5, "Threshold", (Control) Globals.mainform.txtParm1, 0L, int.MinValue, (long) int.MaxValue, (Label) Globals.mainform.lblUnits5, "Counts", true);
-      this.UserTextboxVelocitythreshold = new UserTextbox((Control) Globals.mainform.lblName6, "Threshold", (Control) Globals.mainform.txtParm2, 0L, int.MinValue, (long) int.MaxValue, (Label) Globals.mainform.lblUnits6, "Counts/sec", true);
-      this.UserTextboxForcethreshold = new UserTextbox((Control) Globals.mainform.lblName7, "Threshold", (Control) Globals.mainform.txtParm3, 0L, int.MinValue, (long) int.MaxValue, (Label) Globals.mainform.lblUnits7, "‰ of rated force", true);
-      this.UserTextboxAnalogvaluethreshold = new UserTextbox((Control) Globals.mainform.lblName8, "Threshold", (Control) Globals.mainform.txtParm4, 0L, 0L, 1023L, (Label) Globals.mainform.lblUnits8, "", true);
-      this.UserTextboxThenMacronumber = new UserTextbox((Control) Globals.mainform.lblName9, "Macro number", (Control) Globals.mainform.txtParm5, 0L, 0L, 59L, (Label) Globals.mainform.lblUnits9, "", true);
-      this.UserTextboxElseMacronumber = new UserTextbox((Control) Globals.mainform.lblName16, "Macro number", (Control) Globals.mainform.txtParm7, 0L, 0L, 59L, (Label) Globals.mainform.lblUnits16, "", true);
-      this.UserTextboxConstant = new UserTextbox((Control) Globals.mainform.lblName12, "Constant", (Control) Globals.mainform.txtParm6, 0L, int.MinValue, (long) int.MaxValue, (Label) Globals.mainform.lblUnits12, "", true);
-      this.UserObjectselectorVariable1 = new UserObjectselector((Control) Globals.mainform.lblName13, "Variable", (Control) Globals.mainform.btnSelect1, (Label) Globals.mainform.lblUnits13, "", true, false);
-      this.UserObjectselectorVariable2 = new UserObjectselector((Control) Globals.mainform.lblName14, "Variable 2", (Control) Globals.mainform.btnSelect2, (Label) Globals.mainform.lblUnits14, "", true, false);
+      this.UserTextboxPositionthreshold = new UserTextbox(Globals.mainform.lblName5, "Threshold", Globals.mainform.txtParm1, 0, int.MinValue, int.MaxValue, Globals.mainform.lblUnits5, "Counts", true);
+      this.UserTextboxVelocitythreshold = new UserTextbox(Globals.mainform.lblName6, "Threshold", Globals.mainform.txtParm2, 0, int.MinValue, int.MaxValue, Globals.mainform.lblUnits6, "Counts/sec", true);
+      this.UserTextboxForcethreshold = new UserTextbox(Globals.mainform.lblName7, "Threshold", Globals.mainform.txtParm3, 0, int.MinValue, int.MaxValue, Globals.mainform.lblUnits7, "‰ of rated force", true);
+      this.UserTextboxAnalogvaluethreshold = new UserTextbox(Globals.mainform.lblName8, "Threshold", Globals.mainform.txtParm4, 0, 0, 1023, Globals.mainform.lblUnits8, "", true);
+      this.UserTextboxThenMacronumber = new UserTextbox(Globals.mainform.lblName9, "Macro number", Globals.mainform.txtParm5, 0, 0, 59, Globals.mainform.lblUnits9, "", true);
+      this.UserTextboxElseMacronumber = new UserTextbox(Globals.mainform.lblName16, "Macro number", Globals.mainform.txtParm7, 0, 0, 59, Globals.mainform.lblUnits16, "", true);
+      this.UserTextboxConstant = new UserTextbox(Globals.mainform.lblName12, "Constant", Globals.mainform.txtParm6, 0, int.MinValue, int.MaxValue, Globals.mainform.lblUnits12, "", true);
+      this.UserObjectselectorVariable1 = new UserObjectselector(Globals.mainform.lblName13, "Variable", Globals.mainform.btnSelect1, Globals.mainform.lblUnits13, "", true, false);
+      this.UserObjectselectorVariable2 = new UserObjectselector(Globals.mainform.lblName14, "Variable 2", Globals.mainform.btnSelect2, Globals.mainform.lblUnits14, "", true, false);
       this.strComment = "";
       this.strError = "";
     }
@@ -93,22 +93,22 @@ namespace ElmeRen
     /// left as they are.
     /// </summary>
     public override void Exit() {
-      this.UserComboboxIftype = (UserCombobox) null;
-      this.UserComboboxcomparisons1 = (UserCombobox) null;
-      this.UserComboboxActivestates = (UserCombobox) null;
-      this.UserComboboxThenactions = (UserCombobox) null;
-      this.UserComboboxElseactions = (UserCombobox) null;
-      this.UserComboboxcomparisons2 = (UserCombobox) null;
-      this.UserComboboxArguments = (UserCombobox) null;
-      this.UserTextboxPositionthreshold = (UserTextbox) null;
-      this.UserTextboxVelocitythreshold = (UserTextbox) null;
-      this.UserTextboxForcethreshold = (UserTextbox) null;
-      this.UserTextboxAnalogvaluethreshold = (UserTextbox) null;
-      this.UserTextboxConstant = (UserTextbox) null;
-      this.UserTextboxThenMacronumber = (UserTextbox) null;
-      this.UserTextboxElseMacronumber = (UserTextbox) null;
-      this.UserObjectselectorVariable1 = (UserObjectselector) null;
-      this.UserObjectselectorVariable2 = (UserObjectselector) null;
+      this.UserComboboxIftype = null;
+      this.UserComboboxcomparisons1 = null;
+      this.UserComboboxActivestates = null;
+      this.UserComboboxThenactions = null;
+      this.UserComboboxElseactions = null;
+      this.UserComboboxcomparisons2 = null;
+      this.UserComboboxArguments = null;
+      this.UserTextboxPositionthreshold = null;
+      this.UserTextboxVelocitythreshold = null;
+      this.UserTextboxForcethreshold = null;
+      this.UserTextboxAnalogvaluethreshold = null;
+      this.UserTextboxConstant = null;
+      this.UserTextboxThenMacronumber = null;
+      this.UserTextboxElseMacronumber = null;
+      this.UserObjectselectorVariable1 = null;
+      this.UserObjectselectorVariable2 = null;
     }
 
     /// <summary>
@@ -127,7 +127,7 @@ namespace ElmeRen
       this.ifType = "Target reached";
       this.thenAction = "Macro call";
       this.elseAction = "Macro continue";
-      if (!(this.parms != "")) {
+      if (this.parms == "") {
         this.CreateCode();
       } else {
         for (int index = 0; index < Globals.utils.GetNumParameters(this.parms); ++index) {
@@ -240,7 +240,7 @@ namespace ElmeRen
       if (this.thenAction == "Macro call" || this.thenAction == "Macro jump")
         this.UserTextboxThenMacronumber.Show(line++);
       this.UserComboboxElseactions.Show(line++);
-      if (!(this.elseAction == "Macro call") && !(this.elseAction == "Macro jump"))
+      if (this.elseAction != "Macro call" && this.elseAction != "Macro jump")
         return;
       this.UserTextboxElseMacronumber.Show(line);
     }
@@ -265,15 +265,15 @@ namespace ElmeRen
       this.UserTextboxConstant.Hide();
       this.UserObjectselectorVariable1.Hide();
       this.UserObjectselectorVariable2.Hide();
-      Globals.mainform.ComboBox1.SelectedItem = (object) this.ifType;
-      Globals.mainform.ComboBox2.SelectedItem = (object) this.comparison;
-      Globals.mainform.ComboBox3.SelectedItem = (object) this.activeState;
-      Globals.mainform.ComboBox4.SelectedItem = (object) this.thenAction;
+      Globals.mainform.ComboBox1.SelectedItem = this.ifType;
+      Globals.mainform.ComboBox2.SelectedItem = this.comparison;
+      Globals.mainform.ComboBox3.SelectedItem = this.activeState;
+      Globals.mainform.ComboBox4.SelectedItem = this.thenAction;
       // Both comparison boxes get the same value, because only one field stores the comparison.
       // Which box it is read back from depends on the condition type.
-      Globals.mainform.ComboBox5.SelectedItem = (object) this.comparison;
-      Globals.mainform.ComboBox6.SelectedItem = (object) this.argument;
-      Globals.mainform.ComboBox7.SelectedItem = (object) this.elseAction;
+      Globals.mainform.ComboBox5.SelectedItem = this.comparison;
+      Globals.mainform.ComboBox6.SelectedItem = this.argument;
+      Globals.mainform.ComboBox7.SelectedItem = this.elseAction;
       // All four threshold boxes share one threshold field. Switching the condition type shows the
       // old number in the new box, and the analog box limits it to 0 to 1023.
       this.UserTextboxPositionthreshold.SetValue(this.threshold.ToString());
@@ -343,9 +343,9 @@ namespace ElmeRen
     }
 
     public override void ButtonClick(object sender) {
-      if (sender == (object) Globals.mainform.btnSelect1)
+      if (sender == Globals.mainform.btnSelect1)
         this.UserObjectselectorVariable1.SelectObject();
-      if (sender != (object) Globals.mainform.btnSelect2)
+      if (sender != Globals.mainform.btnSelect2)
         return;
       this.UserObjectselectorVariable2.SelectObject();
     }
@@ -359,7 +359,7 @@ namespace ElmeRen
       this.bCheck = true;
       // The layout is redrawn only when the condition type, the then action, the argument type or
       // the else action changes. Those are the choices that change which rows exist.
-      if (sender != (object) Globals.mainform.ComboBox1 && sender != (object) Globals.mainform.ComboBox4 && (sender != (object) Globals.mainform.ComboBox6 && sender != (object) Globals.mainform.ComboBox7))
+      if (sender != Globals.mainform.ComboBox1 && sender != Globals.mainform.ComboBox4 && sender != Globals.mainform.ComboBox6 && sender != Globals.mainform.ComboBox7)
         return;
       this.ShowParametersInGui();
     }
@@ -510,13 +510,13 @@ namespace ElmeRen
       this.instructions.Clear();
       switch (this.ifType) {
         case "Actual position":
-          valueAddress = 24676;
+          valueAddress = Sin.SIN_PCPERMPLACE_ADR;
           break;
         case "Actual velocity":
           valueAddress = 24684;
           break;
         case "Actual force":
-          valueAddress = 24695;
+          valueAddress = Sin.SIN_PCFORCE_ADR;
           readLongValue = false;
           signExtend = true;
           break;
@@ -541,30 +541,30 @@ namespace ElmeRen
       }
       switch (this.ifType) {
         case "Target reached":
-          this.instructions.Add((Instruction) new WriteInstruction(11265, 23, 24641, strText + "Get status in ACCUM"));
-          this.instructions.Add((Instruction) new WriteInstruction(11266, 10, 10, "If Target reached bit is set"));
+          this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_FROM_ACCUM, Sin.SIN_STATMOTOR_ADR, strText + "Get status in ACCUM"));
+          this.instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.BIT_TEST, 10, "If Target reached bit is set"));
           break;
         case "Trajectory generator ready":
-          this.instructions.Add((Instruction) new WriteInstruction(11265, 22, 24674, strText + "Get position demand value in ACCUM"));
-          this.instructions.Add((Instruction) new WriteInstruction(11266, 21, 24698, "Compare with target position"));
+          this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM, 24674, strText + "Get position demand value in ACCUM"));
+          this.instructions.Add(new WriteInstruction(11266, 21, Sin.SIN_PCTARGETPOS_ADR, "Compare with target position"));
           break;
         case "Actual position":
         case "Actual velocity":
         case "Actual force":
         case "Analog input 1":
         case "Analog input 2":
-          this.instructions.Add((Instruction) new WriteInstruction(11265, readLongValue ? 22 : 23, valueAddress, strText + "Get value in ACCUM"));
+          this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, readLongValue ? (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM : (byte)ExtendedByteAddressingOption.COPY_FROM_ACCUM, valueAddress, strText + "Get value in ACCUM"));
           if (signExtend) {
             // Force is read as a 16-bit value (readLongValue is false), so a negative reading is
             // sign-extended to 32 bits before comparing. This keeps negative thresholds
             // meaningful.
-            this.instructions.Add((Instruction) new WriteInstruction(11266, 10, 15, "If 16 bits value is negative"));
+            this.instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.BIT_TEST, 15, "If 16 bits value is negative"));
             // -65536 has all upper 16 bits set. It fills the high half for negative 16-bit values.
-            this.instructions.Add((Instruction) new WriteInstruction(11265, 6, -65536, "Sign extend"));
+            this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, 6, -65536, "Sign extend"));
           }
           // Only "Higher" selects code 5. Any other comparison, including an empty one, falls to
           // code 4, the same code the Lower case uses in the variable branch below.
-          this.instructions.Add((Instruction) new WriteInstruction(11266, this.comparison == "Higher" ? 5 : 4, this.threshold, "Compare against threshold"));
+          this.instructions.Add(new WriteInstruction(11266, this.comparison == "Higher" ? 5 : 4, this.threshold, "Compare against threshold"));
           break;
         case "Digital input 0":
         case "Digital input 1":
@@ -572,13 +572,13 @@ namespace ElmeRen
         case "Digital input 3":
           // Digital inputs test one bit selected by inputBit, which is 4 to 7 for inputs 0 to 3.
           // "On" and "Off" choose between two different test codes.
-          this.instructions.Add((Instruction) new WriteInstruction(11266, this.activeState == "On" ? 9 : 8, inputBit, strText));
+          this.instructions.Add(new WriteInstruction(11266, this.activeState == "On" ? 9 : 8, inputBit, strText));
           break;
         case "Variable":
           // Variables are addressed by their index from the object selector, not by name. A
           // renamed or removed variable changes or loses this index.
           int variableIndex = this.UserObjectselectorVariable1.GetIndex(this.variable);
-          this.instructions.Add((Instruction) new WriteInstruction(11265, 22, variableIndex, strText + "Get variable in ACCUM"));
+          this.instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM, variableIndex, strText + "Get variable in ACCUM"));
           // Comparison codes 4 to 7 compare against a constant and codes 19 to 22 against a second
           // variable. The order Lower, Higher, Equal, Unequal is the same in both sets. An
           // unmatched comparison leaves the code at 0.
@@ -599,7 +599,7 @@ namespace ElmeRen
                   comparisonCode = 7;
                   break;
               }
-              this.instructions.Add((Instruction) new WriteInstruction(11266, comparisonCode, this.constant, "Do comparison with constant"));
+              this.instructions.Add(new WriteInstruction(11266, comparisonCode, this.constant, "Do comparison with constant"));
               break;
             case "Variable":
               int variable2Index = this.UserObjectselectorVariable2.GetIndex(this.variable2);
@@ -617,7 +617,7 @@ namespace ElmeRen
                   comparisonCode = 22;
                   break;
               }
-              this.instructions.Add((Instruction) new WriteInstruction(11266, comparisonCode, variable2Index, "Do comparison with variable"));
+              this.instructions.Add(new WriteInstruction(11266, comparisonCode, variable2Index, "Do comparison with variable"));
               break;
           }
           break;
@@ -631,63 +631,63 @@ namespace ElmeRen
               // the else call so the else path does not also run the then call. Each skip count
               // must match the number of instructions it jumps over, so adding or removing an
               // instruction in this block means changing the counts.
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 3, "Skip the else part"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Skip the then part"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 3, "Skip the else part"));
+              this.instructions.Add(new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Skip the then part"));
               break;
             case "Macro jump":
               // When the else action ends or leaves the macro (jump, return, end program), no
               // second skip is needed after it, so only the then call follows. That gives a skip
               // count of 2 instead of 3.
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
+              this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro return":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
+              this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
               break;
             case "End program":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
-              this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Else end program"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Skip the else part"));
+              this.instructions.Add(new WriteInstruction(11266, 3, 0, "Else end program"));
               break;
           }
           // The then call is always added last in the "Macro call" branch. Every skip count above
           // assumes it comes after the else instructions.
-          this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.thenMacronumber, "Then call macro " + this.thenMacronumber.ToString()));
+          this.instructions.Add(new WriteInstruction(11268, callMacro, this.thenMacronumber, "Then call macro " + this.thenMacronumber.ToString()));
           break;
         case "Macro jump":
           // When the then action itself leaves the current flow (jump, return, end program), the
           // else instruction simply follows it, with no skip instruction between them.
-          this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.thenMacronumber, "Then jump to macro" + this.thenMacronumber.ToString()));
+          this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.thenMacronumber, "Then jump to macro" + this.thenMacronumber.ToString()));
           switch (this.elseAction) {
             case "Macro call":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro jump":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro return":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
+              this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
               break;
             case "End program":
-              this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Else end program"));
+              this.instructions.Add(new WriteInstruction(11266, 3, 0, "Else end program"));
               break;
           }
           break;
         case "Macro return":
-          this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Then return from macro"));
+          this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Then return from macro"));
           switch (this.elseAction) {
             case "Macro call":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro jump":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro return":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
+              this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
               break;
             case "End program":
-              this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Else end program"));
+              this.instructions.Add(new WriteInstruction(11266, 3, 0, "Else end program"));
               break;
           }
           break;
@@ -696,42 +696,42 @@ namespace ElmeRen
           // so that combination adds nothing after the then instruction.
           switch (this.elseAction) {
             case "Macro call":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
+              this.instructions.Add(new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro jump":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
+              this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro return":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
-              this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
+              this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
               break;
             case "Macro continue":
               // With both branches set to continue, a single skip of 1 is emitted and there is no
               // else instruction.
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 1, "Then macro continue"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 1, "Then macro continue"));
               break;
             case "End program":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
-              this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Else end program"));
+              this.instructions.Add(new WriteInstruction(11268, skipInstructions, 2, "Then macro continue"));
+              this.instructions.Add(new WriteInstruction(11266, 3, 0, "Else end program"));
               break;
           }
           break;
         case "End program":
-          this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Then end program"));
+          this.instructions.Add(new WriteInstruction(11266, 3, 0, "Then end program"));
           switch (this.elseAction) {
             case "Macro call":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, callMacro, this.elseMacronumber, "Else call macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro jump":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
+              this.instructions.Add(new WriteInstruction(11268, jumpToMacro, this.elseMacronumber, "Else jump to macro " + this.elseMacronumber.ToString()));
               break;
             case "Macro return":
-              this.instructions.Add((Instruction) new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
+              this.instructions.Add(new WriteInstruction(11268, returnFromMacro, 0, "Else return from macro"));
               break;
             case "End program":
-              this.instructions.Add((Instruction) new WriteInstruction(11266, 3, 0, "Else end program"));
+              this.instructions.Add(new WriteInstruction(11266, 3, 0, "Else end program"));
               break;
           }
           break;
