@@ -13,7 +13,7 @@ namespace ElmeRen
 		NEGATIVE_ACCUM = 4,			// 11265: multiply the accumulator by the constant (-1)
 		BIT_TEST = 10,				// 11266: if bit of accumulator is set
 		JUMP_IF_FALSE = 6,			// 11268: jump relative
-		ABSOLUTE = 13,				// 11266: wait milliseconds
-		COMPARE_IF_EQUAL = 4		// 11266: if accumulator is below value
+		WAIT_MSEC = 13,				// 11266: wait milliseconds
+		COMPARE_IF_LOWER = 4		// 11266: if accumulator is below value
 	}
 }

@@ -381,12 +381,12 @@ namespace ElmeRen
                 CreateCodeForSystemMacro(Bios.callnumber.ABSOLUTE_POSITION_MOVE_CHANGE_IMMEDIATE);
 
                 // Wait till acceleration has finished
-                instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.ABSOLUTE, (int)acctime, "Wait until acceleration has finished"));
+                instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.WAIT_MSEC, (int)acctime, "Wait until acceleration has finished"));
 
                 // Check for following error
                 instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM, 24820, "Get following error actual value in ACCUM"));
                 instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.ABS_ACCUM, 0, "Absolute value of following error in ACCUM now"));
-                instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.COMPARE_IF_EQUAL, (int)trackingerror, "Softland not yet detected"));
+                instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.COMPARE_IF_LOWER, (int)trackingerror, "Softland not yet detected"));
                 instructions.Add(new WriteInstruction(11268, (byte)ExtendedByteAddressingOption.JUMP_IF_FALSE, -3, "Loop back until softland is detected"));
 
                 switch (afterimpactAction)
