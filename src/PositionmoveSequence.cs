@@ -275,20 +275,20 @@ namespace ElmeRen
 
 			if (this.targetpositionDefined)
 			{
-				this.instructions.Add(new WriteInstruction(0x607A, 0, this.targetposition, sourceStr));
+				this.instructions.Add(new WriteInstruction(Sin.SIN_PCTARGETPOS_ADR, 0, this.targetposition, sourceStr));
 				sourceStr= "";
 			}
 			if (this.velocityDefined)
 			{
-				this.instructions.Add(new WriteInstruction(0x6081, 0, (int)this.velocity, sourceStr));
+				this.instructions.Add(new WriteInstruction(Sin.SIN_PCSPEED_ADR, 0, (int)this.velocity, sourceStr));
 				sourceStr= "";
 			}
 			if (this.accelerationDefined)
 			{
-				this.instructions.Add(new WriteInstruction(0x6083, 0, (int)this.acceleration, sourceStr));
+				this.instructions.Add(new WriteInstruction(Sin.SIN_PCPROFACCEL_ADR, 0, (int)this.acceleration, sourceStr));
 				// The acceleration value is also written to 0x6084 without a source text, giving
 				// equal acceleration and deceleration.
-				this.instructions.Add(new WriteInstruction(0x6084, 0, (int)this.acceleration));
+				this.instructions.Add(new WriteInstruction(Sin.SIN_PCPROFDECEL_ADR, 0, (int)this.acceleration));
 				sourceStr= "";
 			}
 			// A mode or setpoint-mode outside the known strings emits the data writes but no macro

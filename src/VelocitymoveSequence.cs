@@ -202,8 +202,8 @@ namespace ElmeRen
          // the first instruction and then cleared so it is not repeated.
          if (accelerationDefined)
          {
-            instructions.Add(new WriteInstruction(24707, 0, (int)acceleration, comm));
-            instructions.Add(new WriteInstruction(24708, 0, (int)acceleration));
+            instructions.Add(new WriteInstruction(Sin.SIN_PCPROFACCEL_ADR, 0, (int)acceleration, comm));
+            instructions.Add(new WriteInstruction(Sin.SIN_PCPROFDECEL_ADR, 0, (int)acceleration));
             comm = "";
          }
          // The velocity-mode macro is emitted before the target is applied, so the mode is set
@@ -217,8 +217,8 @@ namespace ElmeRen
          }
          else
          {
-            instructions.Add(new WriteInstruction(11265, 22, 24831, "Velocity not defined: Get target velocity in ACCUM"));
-            instructions.Add(new WriteInstruction(11265, 21, 24831, "Apply target velocity"));
+            instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM, 24831, "Velocity not defined: Get target velocity in ACCUM"));
+            instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_TO_DEST, 24831, "Apply target velocity"));
          }
       }
 

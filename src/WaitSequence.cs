@@ -396,13 +396,13 @@ namespace ElmeRen
 
       /// <summary>
       /// First picks the source register or input port for the type, then emits the wait code for
-      /// it. i and port stay 0 for types that do not need them.
+      /// it. valueAddress and port stay 0 for types that do not need them.
       /// </summary>
       private void CreateCode()
       {
          string comm = Globals.utils.GetSourceString(mnemonic, GetParameterString(), strComment);
 
-         int i = 0, port = 0;
+         int valueAddress = 0, port = 0;
          bool doesCompareWithAccumHigherWord = true;
          bool hasToDoSignExtend = false;
 
@@ -411,27 +411,27 @@ namespace ElmeRen
          switch (waitType)
          {
             case "Actual position":
-               i = 24676;
+               valueAddress = Sin.SIN_PCPERMPLACE_ADR;
                break;
 
             case "Actual velocity":
-               i = 24684;
+               valueAddress = 24684;
                break;
 
             // Force is read with opcode 23 instead of 22 and needs sign extension from 16 bits, as
             // the comments below state.
             case "Actual force":
-               i = 24695;
+               valueAddress = Sin.SIN_PCFORCE_ADR;
                doesCompareWithAccumHigherWord = false;
                hasToDoSignExtend = true;
                break;
 
             case "Analog input 1":
-               i = 76291;
+               valueAddress = 76291;
                break;
 
             case "Analog input 2":
-               i = 141827;
+               valueAddress = 141827;
                break;
 
             case "Digital input 0":
@@ -454,7 +454,7 @@ namespace ElmeRen
          switch (waitType)
          {
             case "Time":
-               instructions.Add(new WriteInstruction(11266, 13, (int)timeout, comm));
+               instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.WAIT_MSEC, (int)timeout, comm));
                break;
 
             case "Target reached":
@@ -464,9 +464,9 @@ namespace ElmeRen
             case "Trajectory generator ready":
                // Three instructions. The jump of -2 goes back to the load, so the loop repeats
                // until the demand equals the target.
-               instructions.Add(new WriteInstruction(11265, 22, 24674, comm+"Get position demand value in ACCUM"));
-               instructions.Add(new WriteInstruction(11266, 22, 24698, "Compare with target position"));
-               instructions.Add(new WriteInstruction(11268, 6, -2, "Loop until position demand value = target position")); 
+               instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM, 24674, comm+"Get position demand value in ACCUM"));
+               instructions.Add(new WriteInstruction(11266, 22, Sin.SIN_PCTARGETPOS_ADR, "Compare with target position"));
+               instructions.Add(new WriteInstruction(11268, (byte)ExtendedByteAddressingOption.JUMP_IF_FALSE, -2, "Loop until position demand value = target position")); 
                break;
 
             case "Index pulse":
@@ -481,19 +481,19 @@ namespace ElmeRen
                // The backward jump covers the load and the compare, so it is -2. The two
                // sign-extend instructions add 2 more, making it -4.
                int jumpToSelf = -2;
-               instructions.Add(new WriteInstruction(11265, doesCompareWithAccumHigherWord ? 22 : 23, i, comm+"Get value in ACCUM"));
+               instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, doesCompareWithAccumHigherWord ? (byte)ExtendedByteAddressingOption.COPY_LONG_FROM_ACCUM : (byte)ExtendedByteAddressingOption.COPY_FROM_ACCUM, valueAddress, comm+"Get value in ACCUM"));
                if (hasToDoSignExtend)
                {
-                  instructions.Add(new WriteInstruction(11266, 10, 15, "If 16 bits value is negative"));
+                  instructions.Add(new WriteInstruction(11266, (byte)ExtendedByteAddressingOption.BIT_TEST, 15, "If 16 bits value is negative"));
                   // -65536 is 0xFFFF0000, which sets the upper 16 bits of a negative 16-bit
                   // reading. It applies only when bit 15 was set by the test above.
-                  instructions.Add(new WriteInstruction(11265, 6, -65536, "Sign extend"));
+                  instructions.Add(new WriteInstruction(Sin.SIN_INTSCRATCH0_ADR, 6, -65536, "Sign extend"));
                   jumpToSelf -= 2;
                }
                // Any activeState other than "On" and any comparison other than "Higher" take the
                // second opcode, so an empty string acts as Off or Lower.
                instructions.Add(new WriteInstruction(11266, comparison.Equals("Higher") ? 4 : 5, threshold, "Compare against threshold"));
-               instructions.Add(new WriteInstruction(11268, 6, jumpToSelf, "Repeat until condition is reached"));
+               instructions.Add(new WriteInstruction(11268, (byte)ExtendedByteAddressingOption.JUMP_IF_FALSE, jumpToSelf, "Repeat until condition is reached"));
                break;
 
             case "Digital input 0":
