@@ -40,18 +40,18 @@ namespace ElmeRen
          UserTextboxTargetvelocity = new UserTextbox(  Globals.mainform.lblName1,
                                                        STR_TARGET,
                                                        Globals.mainform.txtParm1,
-                                                       (Int64)0,
-                                                       (Int64)Int32.MinValue,
-                                                       (Int64)Int32.MaxValue,
+                                                       0,
+                                                       Int32.MinValue,
+                                                       Int32.MaxValue,
                                                        Globals.mainform.lblUnits1,
                                                        "Counts/sec", false);
 
          UserTextboxAcceleration = new UserTextbox(   Globals.mainform.lblName2,
                                                       STR_ACCELERATION,
                                                       Globals.mainform.txtParm2,
-                                                      (Int64)0,
-                                                      (Int64)0,
-                                                      (Int64)UInt32.MaxValue,
+                                                      0,
+                                                      0,
+                                                      UInt32.MaxValue,
                                                       Globals.mainform.lblUnits2,
                                                       "Counts/sec² ", false);
 
