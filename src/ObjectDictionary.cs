@@ -703,7 +703,7 @@ namespace ElmeRen
         /// Only the INT types count as signed. Unsigned types, strings, unknown types and missing
         /// rows all report false.
         /// </summary>
-        public bool ObjecIsSignedvalue(int index, int subindex)
+        public bool ObjectIsSignedValue(int index, int subindex)
         {
             for (int c = 0; c < dictionary.Count(); c++)
             {
@@ -740,9 +740,9 @@ namespace ElmeRen
         /// This unpacks the value as in ObjectSize(int): low 16 bits for the index, next 16 bits
         /// for the subindex.
         /// </summary>
-        public bool ObjecIsSignedvalue(int index)
+        public bool ObjectIsSignedValue(int index)
         {
-            return ObjecIsSignedvalue(index & 0xFFFF, (index >> 16) & 0xFFFF);
+            return ObjectIsSignedValue(index & 0xFFFF, (index >> 16) & 0xFFFF);
         }
 
         /// <summary>
