@@ -3,8 +3,8 @@ using Xunit;
 namespace ElmeRen.Tests
 {
 	/// <summary>
-	/// The step types of the first commit, driven through the main window: choose the type, set
-	/// its rows, Add, and compare the listing.
+	/// The macro, softland, phase detect, move, wait and if steps, driven through the main window:
+	/// choose the type, set its rows, Add, and compare the listing; and a listed step loaded back.
 	/// </summary>
 	public class StepTests : FormTest
 	{

@@ -6,9 +6,10 @@ using Xunit;
 namespace ElmeRen.Tests
 {
 	/// <summary>
-	/// The seven step types Sequences.Initialize names, driven through the main window.
+	/// The macro number, homing, force move, output, motor and variable steps, driven through the
+	/// main window.
 	/// </summary>
-	public class NewStepTests : FormTest
+	public class MoreStepTests : FormTest
 	{
 		[Fact]
 		public void MacroNumberIsWrittenDirectly()
