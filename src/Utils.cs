@@ -73,8 +73,7 @@ namespace ElmeRen
 		// Hide every parameter row control of the main window
 		public void HideAll()
 		{
-			MainForm form= Globals.mainform;
-			foreach (Control control in form.ParameterControls())
+			foreach (Control control in Globals.mainform.ParameterControls())
 			{
 				control.Visible= false;
 			}
